@@ -12,11 +12,11 @@ namespace QNECalc
         public double CalculateQNHMeters(double altitude, double elevation, double temperature, double pressure)
         {
             double M = CalculateM(altitude, elevation, temperature, pressure);
-            double stepA = 0.022857 * elevation;
-            double stepB = 1 + 0.000096 * elevation + 0.000000006 * Math.Pow(elevation, 2);
-            double stepC = stepA + ((stepB - 1) * pressure) + (stepB * M);
+            double elevationTerm = 0.022857 * elevation;
+            double elevationFactor = 1 + 0.000096 * elevation + 0.000000006 * Math.Pow(elevation, 2);
+            double correction = elevationTerm + ((elevationFactor - 1) * pressure) + (elevationFactor * M);
 
-            double result = pressure + stepC;
+            double result = pressure + correction;
             return Math.Round(result, 2);
         }
 
@@ -62,10 +62,10 @@ namespace QNECalc
         private static double CalculateM(double altitude, double elevation, double temperature, double pressure)
         {
             double heightDelta = altitude - elevation;
-            double stepA = (18429.1 + 67.53 * temperature + 0.003 * heightDelta);
-            double stepB = heightDelta / stepA;
+            double heightScale = (18429.1 + 67.53 * temperature + 0.003 * heightDelta);
+            double exponent = heightDelta / heightScale;
 
-            return pressure * (Math.Pow(10, stepB) - 1);
+            return pressure * (Math.Pow(10, exponent) - 1);
         }
     }
 }
